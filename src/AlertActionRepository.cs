@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using Automate.HttpClients;
+using EvvaLin.HttpClients;
 using EvvaLin.Models;
 
 namespace EvvaLin.Repositories.REST

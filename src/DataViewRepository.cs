@@ -4,7 +4,7 @@ using System.Threading;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using HttpClients;
+using EvvaLin.HttpClients;
 namespace EvvaLin.Repositories.REST
 {
     public partial class DataViewRepository : Repository, IDataViewRepository

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using HttpClients;
+using EvvaLin.HttpClients;
 using System.Security.Cryptography;
 using System.Linq;
 using System.Text;

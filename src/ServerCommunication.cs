@@ -7,7 +7,7 @@ using System.Web;
 using Newtonsoft.Json.Linq;
 using EvvaLin.HttpClients;
 
-namespace EvvaLin.Repositories.REST
+namespace EvvaLin.Repositories.REST.ServerCommunication
 {
     /// <summary>
     /// Static helpers that build request URLs and translate query options into query string

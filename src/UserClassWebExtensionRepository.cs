@@ -7,7 +7,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using HttpClients = Automate.HttpClients;
+using HttpClients = EvvaLin.HttpClients;
 
 namespace EvvaLin.Repositories.REST
 {
@@ -37,7 +37,7 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<IEnumerable<UserClassWebExtension>> SendUserClassWebExtensionRequestAsync(UserClassWebExtensionRequest entity, int userClassId, RepositoryUpdateOptions options)
         {
-            var url = ServerCommunication.CreateUrl(_automateHttpClient, string.Format(EndpointFormatString, userClassId), null);
+            var url = ServerCommunication.ServerCommunication.CreateUrl(_automateHttpClient, string.Format(EndpointFormatString, userClassId), null);
 
             var response = await _automateHttpClient.SendAsync<UserClassWebExtensionRequest>(HttpMethod.Put, url, entity);
 

@@ -2,7 +2,7 @@ using EvvaLin.Models;
 using EvvaLin.Repositories.Interfaces;
 using System.Threading;
 using System.Threading.Tasks;
-using HttpClients = Automate.HttpClients;
+using HttpClients = EvvaLin.HttpClients;
 
 namespace EvvaLin.Repositories.REST
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using HttpClients = Automate.HttpClients;
+using HttpClients = EvvaLin.HttpClients;
 
 namespace EvvaLin.Repositories.REST
 {

@@ -3,7 +3,7 @@ using EvvaLin.Repositories.Interfaces;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using HttpClients = Automate.HttpClients;
+using HttpClients = EvvaLin.HttpClients;
 
 namespace EvvaLin.Repositories.REST
 {

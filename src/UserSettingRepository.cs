@@ -1,6 +1,5 @@
 using EvvaLin.Extensions;
 using EvvaLin.Models;
-using EvvaLin.Models.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

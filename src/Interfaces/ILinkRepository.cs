@@ -1,0 +1,8 @@
+using EvvaLin.Models;
+
+namespace EvvaLin.Repositories
+{
+    public interface ILinkRepository : IRepository<Link>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using EvvaLin.Models;
+
+namespace EvvaLin.Repositories.Interfaces
+{
+    public interface IUserFolderRepository : IRepository<UserFolder>
+    {
+    }
+}

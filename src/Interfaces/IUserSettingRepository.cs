@@ -1,0 +1,8 @@
+using EvvaLin.Models;
+
+namespace EvvaLin.Repositories
+{
+    public interface IUserSettingRepository : IRepository<UserSetting>
+    {
+    }
+}

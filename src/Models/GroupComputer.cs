@@ -1,0 +1,7 @@
+namespace EvvaLin.Models
+{
+    public class GroupComputer
+    {
+        public string Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvvaLin.Models
+{
+    public class GroupContact
+    {
+        public string Id { get; set; }
+    }
+}

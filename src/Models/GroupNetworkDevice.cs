@@ -1,0 +1,7 @@
+namespace EvvaLin.Models
+{
+    public class GroupNetworkDevice
+    {
+        public string Id { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvvaLin.Models
+{
+    public class RemoteAgentCommand
+    {
+    }
+}

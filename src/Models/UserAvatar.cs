@@ -1,0 +1,7 @@
+namespace EvvaLin.Models
+{
+    public class UserAvatar
+    {
+        public string Avatar { get; set; }
+    }
+}

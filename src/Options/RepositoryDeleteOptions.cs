@@ -1,0 +1,9 @@
+namespace EvvaLin.Repositories
+{
+    /// <summary>
+    /// Options of delete requests; none are defined yet.
+    /// </summary>
+    public class RepositoryDeleteOptions
+    {
+    }
+}

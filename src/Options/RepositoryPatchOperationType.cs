@@ -1,0 +1,9 @@
+namespace EvvaLin.Repositories
+{
+    public enum RepositoryPatchOperationType
+    {
+        Add,
+        Replace,
+        Delete
+    }
+}
