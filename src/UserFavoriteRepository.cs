@@ -35,7 +35,7 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task DeleteUserFavoriteAsync(int userFavoriteId, RepositoryDeleteOptions options, CancellationToken cancelToken = default(CancellationToken))
         {
-            await DeleteAsync(userFavoriteId.ToString(), options, string.Format(EndpointWithUserFavoriteId, 0, userFavoriteId), cancelToken);
+            await DeleteAsync(userFavoriteId.ToString(), options, string.Format(RootEndpoint, 0), cancelToken);
         }
     }
 }

@@ -66,6 +66,21 @@ namespace EvvaLin.Repositories.REST.Tests
         }
 
         [Fact]
+        public async Task UserFavorites_AreAddedUnderTheUser_AndDeletedById()
+        {
+            var favorites = new UserFavoriteRepository(_handler.Client());
+            _handler.Reply = "{\"Id\":12,\"UserId\":3,\"Name\":\"Dashboard\"}";
+
+            var favorite = await favorites.AddUserFavoriteAsync(new UserFavorite { UserId = 3, Name = "Dashboard" }, new RepositoryAddOptions());
+
+            _handler.AssertLast(HttpMethod.Post, "Users/3/Favorites");
+            Assert.Equal(12, favorite.Id);
+
+            await favorites.DeleteUserFavoriteAsync(12, new RepositoryDeleteOptions());
+            _handler.AssertLast(HttpMethod.Delete, "Users/0/Favorites/12");
+        }
+
+        [Fact]
         public async Task UserClassWebExtensions_AreReplacedAndListed()
         {
             var extensions = new UserClassWebExtensionRepository(_handler.Client());
