@@ -187,7 +187,7 @@ namespace EvvaLin.Repositories.REST
             return await ProcessResponseAsync<TEntity>(response);
         }
 
-        private static async Task<TEntity> ProcessResponseAsync<TEntity>(HttpResponseMessage response)
+        protected static async Task<TEntity> ProcessResponseAsync<TEntity>(HttpResponseMessage response)
         {
             // A 401 is raised as its own exception type so callers can tell a refused login from
             // other failures.

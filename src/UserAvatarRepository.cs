@@ -16,13 +16,12 @@ namespace EvvaLin.Repositories.REST
 
         public async Task<UserAvatar> GetByIdAsync(string userId)
         {
-            // Builds the address directly rather than through CreateUrl, so a base address ending
-            // in "/" produces a double slash, and userId is inserted unescaped.
-            var endpoint = string.Format("{0}/Users/{1}/Avatar", _automateHttpClient.BaseAddress, userId);
-            // The status code is not checked, so an error body is handed to the deserializer.
+            // Builds the address through CreateUrl, which joins the base address and the endpoint
+            // with one slash; userId is inserted unescaped.
+            var endpoint = ServerCommunication.ServerCommunication.CreateUrl(_automateHttpClient, string.Format("Users/{0}/Avatar", userId));
+            // A failure status or a body that is not a UserAvatar is raised as a repository error.
             var response = await _automateHttpClient.GetAsync(endpoint).ConfigureAwait(false);
-            var userAvatar = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-            return userAvatar != null ? JsonConvert.DeserializeObject<UserAvatar>(userAvatar) : null;
+            return await ProcessResponseAsync<UserAvatar>(response).ConfigureAwait(false);
         }
     }
 }

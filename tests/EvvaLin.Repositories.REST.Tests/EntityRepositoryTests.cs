@@ -1,10 +1,12 @@
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 using EvvaLin.Models;
 using EvvaLin.Models.TemporaryApiContracts.WebExtensions;
+using EvvaLin.Repositories.REST.RepositoryExceptions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -103,10 +105,14 @@ namespace EvvaLin.Repositories.REST.Tests
         {
             _handler.Reply = "{\"Avatar\":\"aGk=\"}";
 
-            var avatar = await new UserAvatarRepository(_handler.Client()).GetByIdAsync("5");
+            var avatars = new UserAvatarRepository(_handler.Client());
+            var avatar = await avatars.GetByIdAsync("5");
 
-            Assert.EndsWith("/Users/5/Avatar", _handler.Requests.Single().Url.AbsolutePath);
+            Assert.Equal(RecordingHandler.Base + "Users/5/Avatar", _handler.Requests.Single().Url.ToString());
             Assert.Equal("aGk=", avatar.Avatar);
+
+            _handler.Status = HttpStatusCode.Unauthorized;
+            await Assert.ThrowsAsync<RepositoryNotAuthenticatedException>(() => avatars.GetByIdAsync("5"));
         }
 
         [Fact]
