@@ -108,7 +108,7 @@ namespace EvvaLin.Repositories.REST.Tests
             var avatars = new UserAvatarRepository(_handler.Client());
             var avatar = await avatars.GetByIdAsync("5");
 
-            Assert.Equal(RecordingHandler.Base + "Users/5/Avatar", _handler.Requests.Single().Url.ToString());
+            _handler.AssertLast(HttpMethod.Get, "Users/5/Avatar");
             Assert.Equal("aGk=", avatar.Avatar);
 
             _handler.Status = HttpStatusCode.Unauthorized;
