@@ -30,8 +30,7 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<MaintenanceWindow> GetByIdAsync(string id, RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var device = await GetByIdAsync<MaintenanceWindow>(id, options, _endpoint, cancelToken);
-            return device;
+            return await GetByIdAsync<MaintenanceWindow>(id, options, _endpoint, cancelToken);
         }
 
         /// <summary>
@@ -40,14 +39,12 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<IEnumerable<MaintenanceWindow>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var devices = await GetByIdsAsync<MaintenanceWindow>(ids, options, _endpoint, cancelToken);
-            return devices;
+            return await GetByIdsAsync<MaintenanceWindow>(ids, options, _endpoint, cancelToken);
         }
 
         public async Task<IEnumerable<MaintenanceWindow>> GetAllAsync(RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var devices = await GetAllAsync<MaintenanceWindow>(options, _endpoint, cancelToken);
-            return devices;
+            return await GetAllAsync<MaintenanceWindow>(options, _endpoint, cancelToken);
         }
 
         /// <summary>

@@ -21,20 +21,17 @@ namespace EvvaLin.Repositories.REST
 
         public async Task<NetworkDevice> GetByIdAsync(string id, RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var device = await GetByIdAsync<NetworkDevice>(id, options, _endpoint, cancelToken);
-            return device;
+            return await GetByIdAsync<NetworkDevice>(id, options, _endpoint, cancelToken);
         }
 
         public async Task<IEnumerable<NetworkDevice>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var devices = await GetByIdsAsync<NetworkDevice>(ids, options, _endpoint, cancelToken);
-            return devices;
+            return await GetByIdsAsync<NetworkDevice>(ids, options, _endpoint, cancelToken);
         }
 
         public async Task<IEnumerable<NetworkDevice>> GetAllAsync(RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var devices = await GetAllAsync<NetworkDevice>(options, _endpoint, cancelToken);
-            return devices;
+            return await GetAllAsync<NetworkDevice>(options, _endpoint, cancelToken);
         }
 
         /// <summary>
@@ -43,8 +40,7 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<NetworkDevice> AddAsync(NetworkDevice entity, RepositoryAddOptions options, CancellationToken cancelToken)
         {
-            var device = await AddAsync<NetworkDevice>(entity, options, _endpoint, cancelToken);
-            return device;
+            return await AddAsync<NetworkDevice>(entity, options, _endpoint, cancelToken);
         }
 
         /// <summary>
@@ -59,8 +55,7 @@ namespace EvvaLin.Repositories.REST
                 throw new RepositoryException("Object must have valid id.");
             }
 
-            var device = await UpdateAsync<NetworkDevice>(entity, options, entity.Id, _endpoint, cancelToken);
-            return device;
+            return await UpdateAsync<NetworkDevice>(entity, options, entity.Id, _endpoint, cancelToken);
         }
 
         /// <summary>
@@ -77,8 +72,7 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<NetworkDevice> PatchAsync(string id, RepositoryPatchOptions options, CancellationToken cancelToken)
         {
-            var device = await PatchAsync<NetworkDevice>(id, options, _endpoint, cancelToken);
-            return device;
+            return await PatchAsync<NetworkDevice>(id, options, _endpoint, cancelToken);
         }
 
         /// <summary>

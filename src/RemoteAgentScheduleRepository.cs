@@ -24,20 +24,17 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<RemoteAgentSchedule> GetByIdAsync(string id, RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var device = await GetByIdAsync<RemoteAgentSchedule>(id, options, _endpoint, cancelToken);
-            return device;
+            return await GetByIdAsync<RemoteAgentSchedule>(id, options, _endpoint, cancelToken);
         }
 
         public async Task<IEnumerable<RemoteAgentSchedule>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var devices = await GetByIdsAsync<RemoteAgentSchedule>(ids, options, _endpoint, cancelToken);
-            return devices;
+            return await GetByIdsAsync<RemoteAgentSchedule>(ids, options, _endpoint, cancelToken);
         }
 
         public async Task<IEnumerable<RemoteAgentSchedule>> GetAllAsync(RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var devices = await GetAllAsync<RemoteAgentSchedule>(options, _endpoint, cancelToken);
-            return devices;
+            return await GetAllAsync<RemoteAgentSchedule>(options, _endpoint, cancelToken);
         }
 
         /// <summary>

@@ -30,8 +30,7 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<ScriptFolder> GetByIdAsync(string id, RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var myScriptFolder = await GetByIdsAsync(new List<string> { id }, options, cancelToken);
-            return myScriptFolder.FirstOrDefault();
+            return (await GetByIdsAsync(new List<string> { id }, options, cancelToken)).FirstOrDefault();
         }
 
         public async Task<IEnumerable<ScriptFolder>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options, CancellationToken cancelToken)
@@ -45,8 +44,7 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<IEnumerable<ScriptFolder>> GetAllAsync(RepositoryQueryOptions options, CancellationToken cancelToken)
         {
-            var mymyIds = new List<string>();
-            return await GetByIdsAsync(mymyIds, options ,cancelToken);
+            return await GetByIdsAsync(new List<string>(), options, cancelToken);
         }
 
         public async Task<ScriptFolder> AddAsync(ScriptFolder entity, RepositoryAddOptions options, CancellationToken cancelToken)
