@@ -68,16 +68,16 @@ namespace EvvaLin.Repositories.REST
         public async Task<UserSetting> GetUserSettingAsync(int userId, string settingName,
             CancellationToken cancelToken = default)
         {
-            RepositoryQueryOptions ro = new RepositoryQueryOptions();
+            RepositoryQueryOptions queryOptions = new RepositoryQueryOptions();
             // The name is placed between single quotes as written, so a name containing a quote
             // changes the filter text sent to the service.
-            ro.Condition = Expression.Create($"Name eq '{settingName}'");
-            var by = await GetUserSettingListAsync(userId, ro, cancelToken);
+            queryOptions.Condition = Expression.Create($"Name eq '{settingName}'");
+            var settings = await GetUserSettingListAsync(userId, queryOptions, cancelToken);
             // No match yields null rather than an exception; with several matches only the first
             // is returned.
-            if (!by.Any())
+            if (!settings.Any())
                 return null;
-            return by.First();
+            return settings.First();
         }
 
 
@@ -86,12 +86,12 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public UserSetting GetUserSetting(int userId, string settingName)
         {
-            RepositoryQueryOptions ro = new RepositoryQueryOptions();
-            ro.Condition = Expression.Create($"Name eq '{settingName}'");
-            var by = GetUserSettingList(userId, ro);
-            if (!by.Any())
+            RepositoryQueryOptions queryOptions = new RepositoryQueryOptions();
+            queryOptions.Condition = Expression.Create($"Name eq '{settingName}'");
+            var settings = GetUserSettingList(userId, queryOptions);
+            if (!settings.Any())
                 return null;
-            return by.First();
+            return settings.First();
         }
 
 
@@ -129,9 +129,9 @@ namespace EvvaLin.Repositories.REST
         /// </summary>
         public async Task<UserSetting> PatchUserSettingAsync(string userId, string settingName, RepositoryPatchOperation operation, CancellationToken cancelToken = default)
         {
-            RepositoryPatchOptions so = new RepositoryPatchOptions();
-            so.Operations.Add(operation);
-            return await PatchAsync<UserSetting>(string.Empty, so, String.Format(_settingEndpoint, userId, settingName), cancelToken);
+            RepositoryPatchOptions patchOptions = new RepositoryPatchOptions();
+            patchOptions.Operations.Add(operation);
+            return await PatchAsync<UserSetting>(string.Empty, patchOptions, String.Format(_settingEndpoint, userId, settingName), cancelToken);
         }
 
         public async Task<IEnumerable<UserSetting>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options,
