@@ -27,7 +27,7 @@ namespace EvvaLin.Repositories.REST
             return await GetByIdAsync<SearchFolder>(id, options, _endpoint, cancelToken);
         }
 
-        public async Task<System.Collections.Generic.IEnumerable<SearchFolder>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options, CancellationToken cancelToken)
+        public async Task<IEnumerable<SearchFolder>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options, CancellationToken cancelToken)
         {
             return await GetByIdsAsync<SearchFolder>(ids, options, _endpoint, cancelToken);
         }
@@ -35,7 +35,7 @@ namespace EvvaLin.Repositories.REST
         /// <summary>
         /// Uses the base class's get-all call, which sends no id filter.
         /// </summary>
-        public async Task<System.Collections.Generic.IEnumerable<SearchFolder>> GetAllAsync(RepositoryQueryOptions options, CancellationToken cancelToken)
+        public async Task<IEnumerable<SearchFolder>> GetAllAsync(RepositoryQueryOptions options, CancellationToken cancelToken)
         {
             return await GetAllAsync<SearchFolder>(options, _endpoint, cancelToken);
         }
@@ -70,12 +70,12 @@ namespace EvvaLin.Repositories.REST
             return await GetByIdAsync(id, options, CancellationToken.None);
         }
 
-        public async Task<System.Collections.Generic.IEnumerable<SearchFolder>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options)
+        public async Task<IEnumerable<SearchFolder>> GetByIdsAsync(IEnumerable<string> ids, RepositoryQueryOptions options)
         {
             return await GetByIdsAsync(ids, options, CancellationToken.None);
         }
 
-        public async Task<System.Collections.Generic.IEnumerable<SearchFolder>> GetAllAsync(RepositoryQueryOptions options)
+        public async Task<IEnumerable<SearchFolder>> GetAllAsync(RepositoryQueryOptions options)
         {
             return await GetAllAsync(options, CancellationToken.None);
         }
